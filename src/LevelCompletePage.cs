@@ -102,9 +102,9 @@ public class LevelCompletePage : MonoBehaviour
 	{
 		int currntLevel = PlayerPrefs.GetInt (GlobalVariables.LevelSequence);
 		Debug.Log ("Levels Length " + LevelEnabler.mee.levels_all.Length + "  : " + currntLevel);
-		// Wraps to 0 once the stored index is at least levels_all.Length. Otherwise it adds one,
-		// so with 5 levels the index goes 4, then 5, then 0.
-		if (LevelEnabler.mee.levels_all.Length <= currntLevel) {
+		// Wraps to 0 when the next index would be past the last level. Otherwise it adds one, so
+		// with 5 levels the index goes 3, 4, then 0.
+		if (LevelEnabler.mee.levels_all.Length <= currntLevel + 1) {
 			currntLevel = 0;
 			Debug.Log ("Level Sequnce Reseted");
 		} else {

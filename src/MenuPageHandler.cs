@@ -161,7 +161,6 @@ public class MenuPageHandler : MonoBehaviour
                 {
 
                     SoundController.Instance.OnButtonClick();
-                    ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.RemoveAds, string.Empty, CallBackFromInterfaceHandler, eACHIEVEMENTS_STATE.None, eADS_STATE.None);
                     OnRemoveAdsClick();
 
                 }
@@ -317,8 +316,8 @@ public class MenuPageHandler : MonoBehaviour
                 else if (_btnName == "Exit")
                 {
                     Debug.Log("exit");
+                    OnExitClick();
                 }
-                OnExitClick();
                 break;
         }
     }

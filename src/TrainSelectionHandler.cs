@@ -466,15 +466,14 @@ public class TrainSelectionHandler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This grants the second train (per-train flag index 1, trainID 1 in the unlock string check)
-	/// as the reward for sharing.
+	/// This grants the second train (per-train flag index 1, trainID 2) as the reward for sharing.
 	/// </summary>
 	public void ShareUnlockSuccess()
 	{
 		PlayGameServicesHandler.Instance.UnlockAchievement (2);
 		PlayerPrefs.SetInt (GlobalVariables.TrainUnlockSystem [1], 1);
-		CheckWhetherTrainUnlocked (1);
-		SetVisibilityOfBuyButton (1);
+		CheckWhetherTrainUnlocked (2);
+		SetVisibilityOfBuyButton (2);
 		CheckAllTrainsUnlocked ();
 	}
 	public void CallBackFromInterfaceHandler(eBUTTON_CALL_STATE _state , string _status)
@@ -544,7 +543,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 		{
 
 			coins -= i_Cost;
-			OnUnlockTrain(i_OriginalIndex);
+			OnUnlockTrain(i_OriginalIndex + 1);
 
 			if (i_OriginalIndex == 3) {
 				PlayGameServicesHandler.Instance.UnlockAchievement (5);
@@ -799,14 +798,14 @@ public class TrainSelectionHandler : MonoBehaviour {
 		}
 		PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString,_str);
 
-		CheckWhetherTrainUnlocked (GlobalVariables.i_CurrentTrainSelected + 1);
-		SetVisibilityOfBuyButton (GlobalVariables.i_CurrentTrainSelected + 1);
-		CheckAllTrainsUnlocked ();
-
 		for (int i = 0; i < GlobalVariables.TrainUnlockSystem.Length; i++)
 		{
 			PlayerPrefs.SetInt (GlobalVariables.TrainUnlockSystem [i], 1);
 		}
+
+		CheckWhetherTrainUnlocked (GlobalVariables.i_CurrentTrainSelected + 1);
+		SetVisibilityOfBuyButton (GlobalVariables.i_CurrentTrainSelected + 1);
+		CheckAllTrainsUnlocked ();
 	}
 
 	void CheckAllTrainsUnlocked()
@@ -855,7 +854,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 			PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString,"1000000000");
 		}
 		// The per-train flag is set even when the string already marks this train as unlocked.
-		PlayerPrefs.SetInt (GlobalVariables.TrainUnlockSystem [trainID], 1);
+		PlayerPrefs.SetInt (GlobalVariables.TrainUnlockSystem [trainID - 1], 1);
 		string trainsUnlockedString = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString);
 
 		if (trainsUnlockedString.Substring(trainID - 1, 1) == "1")
