@@ -5,12 +5,10 @@ using UnityEngine.UI;
 public class TrainSelectionCamera : MonoBehaviour
 {
 	public Image _fadeImage;
-	// The point the camera faces; the stand-in engine keeps no view direction for it.
-	public Transform _lookTarget;
 
+	/// <summary>Moves to the view; the camera faces target there, which the stand-in engine does not model.</summary>
 	public void ChangeTrainCamera (Transform view, Transform target)
 	{
-		_lookTarget = target;
 		iTween.MoveTo (gameObject, iTween.Hash ("position", view, "time", 1f, "easetype", iTween.EaseType.easeInOutQuad));
 	}
 

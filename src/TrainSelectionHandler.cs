@@ -177,6 +177,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 		
 		isCallFromStart = true;
 		SetCoinAndStarData ();
+		SetFreeCashProperties ();
 		SetCameraToCurrentlySelectedTrain ();
 		// A zero-delay Invoke runs on a later frame, after the camera has been positioned.
 		Invoke("SetButtonvisibilityInStart",0);

@@ -23,6 +23,7 @@ public class LevelCompleteTests : GameTest
 	{
 		int bonus = GlobalVariables.bonusCash;
 		PlayerPrefs.SetInt (GlobalVariables.sTotalCoinsAvaliable, 500);
+		PlayerPrefs.SetInt (GlobalVariables.sSoundsString, 1);
 		Open ("GreenIland_theme", 0.1f);
 		SoundController.Instance._BGSource.Play ();
 		LevelCompletePage.Instance.Open ();
@@ -31,6 +32,7 @@ public class LevelCompleteTests : GameTest
 		Assert.Contains ("[services] score reported: 1000", Output);
 		Assert.Equal (1, PlayerPrefs.GetInt (GlobalVariables.LevelSequence));
 		Assert.False (SoundController.Instance._BGSource.isPlaying);
+		Assert.True (SoundController.Instance._LevelCompleteSource.isPlaying);
 		Assert.DoesNotContain ("[ads] interstitial shown: LevelComplete 0", Output);
 		Wait (5.5f);
 		Assert.Contains ("[ads] interstitial shown: LevelComplete 0", Output);

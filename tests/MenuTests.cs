@@ -52,6 +52,10 @@ public class MenuTests : GameTest
 		Click ("Sounds");
 		Assert.Equal (1, PlayerPrefs.GetInt (GlobalVariables.sSoundsString));
 		Assert.Equal ("SoundOn", Obj ("SoundButton").GetComponent<Image> ().sprite.name);
+		Click ("Sounds");
+		Assert.Equal (0, PlayerPrefs.GetInt (GlobalVariables.sSoundsString));
+		Assert.Equal (0, AudioListener.volume);
+		Assert.Equal ("SoundOff", Obj ("SoundButton").GetComponent<Image> ().sprite.name);
 		Click ("Credits");
 		Assert.True (Enabled<Image> ("CreditsBG"));
 		Assert.False (Enabled<Image> ("SettingsBG"));

@@ -180,12 +180,12 @@ public class TrainSelectionTests : GameTest
 		Assert.Equal (500, Coins);
 		Assert.Equal ("500", Text ("Coins"));
 		Assert.False (Obj ("FreeCashButton").activeSelf);
-		PlayerPrefs.SetString ("FreeCashAddedTime", DateTime.Now.AddHours (-23).ToString ());
-		TrainSelectionHandler.Instance.SetFreeCashProperties ();
-		Assert.False (Obj ("FreeCashButton").activeSelf);
-		PlayerPrefs.SetString ("FreeCashAddedTime", DateTime.Now.AddHours (-25).ToString ());
-		TrainSelectionHandler.Instance.SetFreeCashProperties ();
-		Assert.True (Obj ("FreeCashButton").activeSelf);
+		foreach (int hours in new[] { 23, 25 }) {
+			PlayerPrefs.SetString ("FreeCashAddedTime", DateTime.Now.AddHours (-hours).ToString ());
+			SceneManager.LoadScene ("TrainSelection");
+			Wait (0.1f);
+			Assert.Equal (hours > 24, Obj ("FreeCashButton").activeSelf);
+		}
 	}
 
 	[Fact]
