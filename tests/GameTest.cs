@@ -54,6 +54,10 @@ public abstract class GameTest
 		return Obj (name).GetComponent<Text> ().text;
 	}
 
+	protected static int Coins {
+		get { return PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvaliable); }
+	}
+
 	protected static string Scene {
 		get { return SceneManager.GetActiveScene ().name; }
 	}

@@ -7,10 +7,6 @@ using Xunit;
 
 public class LevelCompleteTests : GameTest
 {
-	static int Coins {
-		get { return PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvaliable); }
-	}
-
 	static LevelCompletePage OpenPage ()
 	{
 		Open ("GreenIland_theme", 0.1f);

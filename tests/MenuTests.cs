@@ -87,7 +87,7 @@ public class MenuTests : GameTest
 			Click ("Buy" + i, 0);
 		foreach (string id in Purchaser.Instance.productIds)
 			Assert.Equal (1, Count ("[store] purchase " + id + ": not paid"));
-		Assert.Equal (0, PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvaliable));
+		Assert.Equal (0, Coins);
 		Click ("Close");
 		Assert.Equal (eMENU_STATE.Menu, GlobalVariables.mMenuState);
 		Assert.False (Enabled<Canvas> ("StorePage"));

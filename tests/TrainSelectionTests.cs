@@ -12,10 +12,6 @@ public class TrainSelectionTests : GameTest
 		Wait (wait);
 	}
 
-	static int Coins {
-		get { return PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvaliable); }
-	}
-
 	static string Unlocked {
 		get { return PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString); }
 	}
