@@ -10,6 +10,7 @@ using UnityEngine.UI;
 /// from standard input (see README): "Type.Method [argument]" calls that public method on the
 /// scene's script as a Button's On Click entry does, or sets that public static field;
 /// "wait SECONDS" advances the clock; "texts" and "prefs" print the active Texts and PlayerPrefs.
+/// One frame runs before each command, so a loaded scene's scripts start before it reaches them.
 /// </summary>
 public static class Program
 {
@@ -23,6 +24,7 @@ public static class Program
 				continue;
 			Console.WriteLine ("> " + line);
 			try {
+				Engine.Advance (Engine.FrameTime);
 				Run (line);
 			} catch (Exception e) {
 				Console.WriteLine ("error: " + (e is TargetInvocationException ? e.InnerException : e).Message);
