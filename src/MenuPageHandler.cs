@@ -519,11 +519,11 @@ public class MenuPageHandler : MonoBehaviour
 
         if (PlayGameServicesHandler.Instance.IsSignedIn())
         {
-            signnTxt.text = "Sign Out";
+            changeSigTxt2();
         }
         else
         {
-            signnTxt.text = "Sign In";
+            changeSigTxt1();
         }
 
         // Schedules itself again, so the label is polled every 1.5 s while this object lives.

@@ -837,7 +837,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 			change = true;
 		}
 
-		if (PlayerPrefs.GetInt (GlobalVariables.TrainUnlockSystem [GlobalVariables.i_CurrentTrainSelected]) == 1) {
+		if (change || PlayerPrefs.GetInt (GlobalVariables.TrainUnlockSystem [trainID - 1]) == 1) {
 			change = true;
 		}
 		else

@@ -24,11 +24,11 @@ public class MenuTests : GameTest
 		Assert.False (Enabled<Canvas> ("StorePage"));
 		Assert.False (Enabled<Image> ("NoAdsButton"));
 		Assert.Equal ("SoundOn", Obj ("SoundButton").GetComponent<Image> ().sprite.name);
-		Assert.Equal ("Sign In", Text ("SignInText"));
+		Assert.Equal ("Sign in", Text ("SignInText"));
 		Assert.Equal (eMENU_STATE.InititalAniamtion, GlobalVariables.mMenuState);
 		PlayGameServicesHandler.Instance.AuthenticateOrLogin (SignInEvent.None);
 		Wait (3);
-		Assert.Equal ("Sign Out", Text ("SignInText"));
+		Assert.Equal ("Sign out", Text ("SignInText"));
 		Assert.Equal (eMENU_STATE.Menu, GlobalVariables.mMenuState);
 	}
 
@@ -115,10 +115,10 @@ public class MenuTests : GameTest
 		Open ("MenuScene", 4);
 		Click ("SignIn", 0);
 		Assert.True (PlayGameServicesHandler.Instance.IsSignedIn ());
-		Assert.Equal ("Sign Out", Text ("SignInText"));
+		Assert.Equal ("Sign out", Text ("SignInText"));
 		Click ("SignIn", 0);
 		Assert.False (PlayGameServicesHandler.Instance.IsSignedIn ());
-		Assert.Equal ("Sign In", Text ("SignInText"));
+		Assert.Equal ("Sign in", Text ("SignInText"));
 	}
 
 	[Fact]

@@ -280,6 +280,11 @@ public class TrainSelectionTests : GameTest
 		Click ("Next");
 		Click ("Play");
 		Assert.Equal ("TrainSelection", Scene);
+		// Train 3 marked in the unlock string without its own flag counts as unlocked.
+		PlayerPrefs.SetString (GlobalVariables.sTrainsUnlockedString, "1010000000");
+		Click ("Next");
+		Assert.True (Playable);
+		Click ("Prev");
 		Click ("Prev");
 		Click ("Play", 0.2f);
 		Assert.Contains ("[scene] LoadingScene loaded", Output);
