@@ -97,7 +97,7 @@ public class MenuPageHandler : MonoBehaviour
         {
             abcxyz += int.Parse(abc.Substring(i, 1) );
             total += int.Parse(abc.Substring(i, 1));
-            PlayerPrefs.SetInt(GlobalVariables.sStarsGainedInEachLevel + (i).ToString(), int.Parse(abcxyz.Substring(i)));
+            PlayerPrefs.SetInt(GlobalVariables.sStarsGainedInEachLevel + i.ToString(), int.Parse(abcxyz.Substring(i)));
         }
 
         Debug.Log(total + " All dummy stars " + abcxyz);
@@ -323,9 +323,6 @@ public class MenuPageHandler : MonoBehaviour
     }
     public void CallBackFromInterfaceHandler(eBUTTON_CALL_STATE _state, string _status)
     {
-        bool status = _status == "Success" ? true : false;
-        
-            
         switch (_state)
         {
             case eBUTTON_CALL_STATE.Signin:
@@ -689,9 +686,7 @@ public class MenuPageHandler : MonoBehaviour
     /// </summary>
     public static string RevesreTxt(string aa) {
 
-        string bb = ArabicFixer.Fix(aa);
-
-        return bb;
+        return ArabicFixer.Fix(aa);
 
     }
 

@@ -216,8 +216,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 
 	public static string RevesreTxt(string aa)
 	{
-		string b = ArabicFixer.Fix(aa);
-		return b;
+		return ArabicFixer.Fix(aa);
 	}
 
 	public void SetFreeCashProperties()
@@ -454,7 +453,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 				{
 					SoundController.Instance.OnButtonClick ();
 					ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.UnlockAllVehicles,string.Empty,
-						new ExternalInterfaceHandler.ExternalInterfaceCallBack(CallBackFromInterfaceHandler),
+						CallBackFromInterfaceHandler,
 						eACHIEVEMENTS_STATE.None,
 						eADS_STATE.None);
 				}
@@ -535,7 +534,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 	{
 		int i_OriginalIndex = GlobalVariables.i_CurrentTrainSelected;
 		
-		int i_Cost = getTrainCost ((GlobalVariables.i_CurrentTrainSelected) + 1);
+		int i_Cost = getTrainCost (GlobalVariables.i_CurrentTrainSelected + 1);
 		
 		int coins = PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable);
 
@@ -712,7 +711,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 
 	void CheckVideosForTrains(int index)
 	{
-		if ((bool)_selectionTrainScrs [index])
+		if (_selectionTrainScrs [index])
 		{
 			if (PlayerPrefs.GetInt(GlobalVariables.TrainUnlockSystem[index]) == 0)
 			{
@@ -994,13 +993,13 @@ public class TrainSelectionHandler : MonoBehaviour {
 			case 10 : t = "2,00,000";  break;
 			}
 
-			_tTrainCost.text =  string.Empty + t;
+			_tTrainCost.text = t;
 		}
 
-		Train_name_txt.text = string.Empty + Train_names[trainID - 1];
-		Train_pType_txt.text = string.Empty + Train_ptype [trainID - 1];
-		Train_Guage_txt.text = string.Empty + Train_Guage [trainID - 1];
-		Train_pOut_txt.text = string.Empty + Train_pOut [trainID - 1] + "KW";
+		Train_name_txt.text = Train_names[trainID - 1];
+		Train_pType_txt.text = Train_ptype [trainID - 1];
+		Train_Guage_txt.text = Train_Guage [trainID - 1];
+		Train_pOut_txt.text = Train_pOut [trainID - 1] + "KW";
 
 
 		// The unlock-all offer is hidden once every train but one is unlocked.
@@ -1041,7 +1040,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 		// inactive object, which makes GetComponent throw.
 		ButtonVisibilityForShopAndChangeText uv = GameObject.Find("ShopCanvas").GetComponent<ButtonVisibilityForShopAndChangeText>();
 
-		if((bool)uv)
+		if(uv)
 		{
 			uv.CheckButtonVisibility();
 		}
