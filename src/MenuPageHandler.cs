@@ -40,8 +40,8 @@ public class MenuPageHandler : MonoBehaviour
     /// Both arrays are indexed by languageSetup.CurrentlangIndex, so the index must stay within
     /// 0..11. Keep the two arrays in the same language order.
     /// </summary>
-    string[] signinn = { "Sign in", "Connexion", "Iniciar sesión", "Iniciar Sessão", "Entra", "Sign in", "Войти", "Anmelden", "로그인", "サインイン", "登入", RevesreTxt("تسجيل الدخول") };
-    string[] signoutt = { "Sign out", "Se déconnecter", "Cerrar sesión", "Desligar Sessão", "Esci", "Afmelden", "Выйти", "Abmelden", "로그 아웃", "サインアウト", "登出", RevesreTxt("تسجيل الخروج") };
+    string[] signInTexts = { "Sign in", "Connexion", "Iniciar sesión", "Iniciar Sessão", "Entra", "Sign in", "Войти", "Anmelden", "로그인", "サインイン", "登入", RevesreTxt("تسجيل الدخول") };
+    string[] signOutTexts = { "Sign out", "Se déconnecter", "Cerrar sesión", "Desligar Sessão", "Esci", "Afmelden", "Выйти", "Abmelden", "로그 아웃", "サインアウト", "登出", RevesreTxt("تسجيل الخروج") };
     public Text signnTxt;
 
     /// <summary>
@@ -63,7 +63,7 @@ public class MenuPageHandler : MonoBehaviour
     private void Start()
     {
         // The store starts hidden. Its canvas is enabled only when the store is opened.
-        DisableGameobject(_StorePage.gameObject.GetComponent<Canvas>());
+        DisableCanvas(_StorePage.gameObject.GetComponent<Canvas>());
         CheckForRemoveAdsButtonVisibility();
         isCreditsVisible = false;
         // The current value of iNextLevelToUnlock is the default when no saved value exists.
@@ -75,7 +75,7 @@ public class MenuPageHandler : MonoBehaviour
         GlobalVariables.mCurrentScene = eCURRENT_SCENE.Menu;
         AdsManager.Instance.SetStatus(ReachedPage.Menu, 0);
 
-        EnableGameobject(_MenuPage.gameObject.GetComponent<Canvas>());
+        EnableCanvas(_MenuPage.gameObject.GetComponent<Canvas>());
 
         onSoundButtonCheck();
 
@@ -85,33 +85,33 @@ public class MenuPageHandler : MonoBehaviour
 
 
     /// <summary>
-    /// Writes one PlayerPrefs entry per digit, for levels 0..17. After appending digit i, abcxyz
+    /// Writes one PlayerPrefs entry per digit, for levels 0..17. After appending digit i, starsSoFar
     /// has length i+1, so Substring(i) is just that digit: level 0 gets 3 and level 1 gets 2. The
     /// 18 digits sum to 9*3 + 9*2 = 45.
     /// </summary>
     void starsSetting() {
-        string abc = "323232323232323232";
-        string abcxyz = string.Empty;
+        string stars = "323232323232323232";
+        string starsSoFar = string.Empty;
         int total = 0;
-        for (int i = 0; i < abc.Length; i++)
+        for (int i = 0; i < stars.Length; i++)
         {
-            abcxyz += int.Parse(abc.Substring(i, 1) );
-            total += int.Parse(abc.Substring(i, 1));
-            PlayerPrefs.SetInt(GlobalVariables.sStarsGainedInEachLevel + i.ToString(), int.Parse(abcxyz.Substring(i)));
+            starsSoFar += int.Parse(stars.Substring(i, 1) );
+            total += int.Parse(stars.Substring(i, 1));
+            PlayerPrefs.SetInt(GlobalVariables.sStarsGainedInEachLevel + i.ToString(), int.Parse(starsSoFar.Substring(i)));
         }
 
-        Debug.Log(total + " All dummy stars " + abcxyz);
+        Debug.Log(total + " All dummy stars " + starsSoFar);
     }
     /// <summary>
     /// Toggles only the Canvas, so the page's GameObject and scripts stay active and keep their
     /// state while hidden.
     /// </summary>
-    private void EnableGameobject(Canvas _currentCanvas)
+    private void EnableCanvas(Canvas _currentCanvas)
     {
         _currentCanvas.enabled = true;
     }
 
-    private void DisableGameobject(Canvas _currentCanvas)
+    private void DisableCanvas(Canvas _currentCanvas)
     {
         _currentCanvas.enabled = false;
     }
@@ -411,8 +411,8 @@ public class MenuPageHandler : MonoBehaviour
     private void CallSettingsAfterDelay()
     {
 
-        EnableGameobject(_SettingsPage.gameObject.GetComponent<Canvas>());
-        DisableGameobject(_MenuPage.gameObject.GetComponent<Canvas>());
+        EnableCanvas(_SettingsPage.gameObject.GetComponent<Canvas>());
+        DisableCanvas(_MenuPage.gameObject.GetComponent<Canvas>());
         _state = eMENU_STATE.Settings;
 
         _cameraScr.ChangeCamera(1);
@@ -443,9 +443,9 @@ public class MenuPageHandler : MonoBehaviour
     /// </summary>
     private void CallMenuAfterDelay()
     {
-        EnableGameobject(_MenuPage.gameObject.GetComponent<Canvas>());
-        DisableGameobject(_SettingsPage.gameObject.GetComponent<Canvas>());
-        DisableGameobject(_StorePage.gameObject.GetComponent<Canvas>());
+        EnableCanvas(_MenuPage.gameObject.GetComponent<Canvas>());
+        DisableCanvas(_SettingsPage.gameObject.GetComponent<Canvas>());
+        DisableCanvas(_StorePage.gameObject.GetComponent<Canvas>());
         _state = eMENU_STATE.Menu;
         _cameraScr.ChangeCamera(0);
         _MenuPage.CallAllAnims();//_MenuPage
@@ -467,8 +467,8 @@ public class MenuPageHandler : MonoBehaviour
 
     private void CallStoreAfterCDelay()
     {
-        EnableGameobject(_StorePage.gameObject.GetComponent<Canvas>());
-        DisableGameobject(_MenuPage.gameObject.GetComponent<Canvas>());
+        EnableCanvas(_StorePage.gameObject.GetComponent<Canvas>());
+        DisableCanvas(_MenuPage.gameObject.GetComponent<Canvas>());
         _state = eMENU_STATE.Store;
         _cameraScr.ChangeCamera(1);
         _StorePage.CallAllAnims();
@@ -587,7 +587,7 @@ public class MenuPageHandler : MonoBehaviour
     {
         isCreditsVisible = !isCreditsVisible;
         Invoke("ResetBasedOnCreditsVisibility", 0.5f);
-        OnCreditsShjow();
+        OnCreditsShow();
     }
     private void EffectsOnSettingsClick()
     {
@@ -606,7 +606,7 @@ public class MenuPageHandler : MonoBehaviour
     /// Puts the state straight back to Settings, so the Credits toggle is usable again right after
     /// its 0.25 s delay.
     /// </summary>
-    private void OnCreditsShjow()
+    private void OnCreditsShow()
     {
         GlobalVariables.mMenuState = eMENU_STATE.Settings;
         if (isCreditsVisible)
@@ -629,7 +629,7 @@ public class MenuPageHandler : MonoBehaviour
         iTween.FadeTo(_CreditsBG.gameObject, iTween.Hash("alpha", 0.0f, "time", 0.5f, "delay", 0.0f, "easetype", iTween.EaseType.easeOutCirc));
     }
     /// <summary>
-    /// Swaps which background images are enabled. When called 0.5 s after OnCreditsShjow, the
+    /// Swaps which background images are enabled. When called 0.5 s after OnCreditsShow, the
     /// outgoing 0.5 s fade has already finished.
     /// </summary>
     private void ResetBasedOnCreditsVisibility()
@@ -684,19 +684,19 @@ public class MenuPageHandler : MonoBehaviour
     /// <summary>
     /// ArabicFixer.Fix shapes and orders Arabic letters, because UI Text does not join them itself.
     /// </summary>
-    public static string RevesreTxt(string aa) {
+    public static string RevesreTxt(string text) {
 
-        return ArabicFixer.Fix(aa);
+        return ArabicFixer.Fix(text);
 
     }
 
     public void changeSigTxt1() {
-        signnTxt.text = signinn[languageSetup.CurrentlangIndex];
+        signnTxt.text = signInTexts[languageSetup.CurrentlangIndex];
     }
 
     public void changeSigTxt2()
     {
-        signnTxt.text = signoutt[languageSetup.CurrentlangIndex];
+        signnTxt.text = signOutTexts[languageSetup.CurrentlangIndex];
     }
 
     /// <summary>
