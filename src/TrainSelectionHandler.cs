@@ -76,20 +76,20 @@ public class TrainSelectionHandler : MonoBehaviour {
 	/// the same twelve-language order. Arabic entries go through RevesreTxt first so that they
 	/// display correctly in Unity UI.
 	/// </summary>
-	private string[] claimmm = new string[] { "Claim", "Réclamation", "Reclamar", "Reclamar", "Richiesta", "Vordering"
+	private string[] claimTexts = new string[] { "Claim", "Réclamation", "Reclamar", "Reclamar", "Richiesta", "Vordering"
 		, "Получить", "Anspruch", "요청", "要請", "索取", RevesreTxt("إفادة") };
 
-	private string[] gameNtinstalled = new string[] { "Game not installed,Please try again", "Jeu non installés, Veuillez essayer à nouveau", "Juego no instalado, por favor inténtalo de nuevo", "O jogo não está instalado, por favor tente de novo", "Gioco non installato, Riprova", "Spel niet geïnstalleerd,probeer het opnieuw"
+	private string[] gameNotInstalledTexts = new string[] { "Game not installed,Please try again", "Jeu non installés, Veuillez essayer à nouveau", "Juego no instalado, por favor inténtalo de nuevo", "O jogo não está instalado, por favor tente de novo", "Gioco non installato, Riprova", "Spel niet geïnstalleerd,probeer het opnieuw"
 		, "Игра не установлена, пожалуйста, попробуйте еще раз", "Spiel nicht installiert,Bitte versuchen Sie es erneut", "게임 설치되지 않았습니다. 다시 해보세요", "ゲームがインストールされていない、もう一度試してください", "游戏未被安装 请再试一次", RevesreTxt("لم يتم إعداد اللعبة، من فضلك حاول مرة أخرى") };
-	private string[] dnlnget = new string[] { "Download & get *** coins free", "Télécharger et obtient *** pièces gratuites", "Descarga y consigue *** monedas gratis", "Baixar o jogo & obter ***  moedas grátis", "Scarica e ottieni *** monete gratis", "Download & get *** munten"
+	private string[] downloadAndGetTexts = new string[] { "Download & get *** coins free", "Télécharger et obtient *** pièces gratuites", "Descarga y consigue *** monedas gratis", "Baixar o jogo & obter ***  moedas grátis", "Scarica e ottieni *** monete gratis", "Download & get *** munten"
 		,"Скачать игру и получить *** монет бесплатно", "Herunterladen von & um *** Münzen frei", "다운로드&무료로 *** 코인 얻기", "ダウンロード＆無料 *** コインの取得", "下载和获取 *** 免费金币", RevesreTxt("حمل و واحصل على *** عملة مجاناً") };
-	private string[] dnlgame = new string[] { "Download Game", "Télécharger le jeu", "Descargar juego", "Baixar o jogo", "Scarica Gioco", "Download spel"
+	private string[] downloadGameTexts = new string[] { "Download Game", "Télécharger le jeu", "Descargar juego", "Baixar o jogo", "Scarica Gioco", "Download spel"
 		,"Скачать игру", "Download Spiel", "게임 다운로드", "ゲームのダウンロード", "下载游戏", RevesreTxt("تحميل اللعبة") };
-	private string[] yess = new string[] { "Yes", "Oui", "Sí", "Sim", "Si", "Ja" ,"Да", "Ja", "예","はい", "是", RevesreTxt("نعم") };
+	private string[] yesTexts = new string[] { "Yes", "Oui", "Sí", "Sim", "Si", "Ja" ,"Да", "Ja", "예","はい", "是", RevesreTxt("نعم") };
 
-	private string[] noo = new string[] { "No", "Non", "No", "Não", "No", "Nr.","Нет", "Nr.", "아니", "いいえ", "否", RevesreTxt("لا") };
+	private string[] noTexts = new string[] { "No", "Non", "No", "Não", "No", "Nr.","Нет", "Nr.", "아니", "いいえ", "否", RevesreTxt("لا") };
 
-	private string[] freecash = new string[] { "Free Cash", "Argent gratuit", "Dinero gratis", "Dinheiro Grátis", "Soldi Gratis", "Gratis Cash"
+	private string[] freeCashTexts = new string[] { "Free Cash", "Argent gratuit", "Dinero gratis", "Dinheiro Grátis", "Soldi Gratis", "Gratis Cash"
 		, "Бесплатные деньги", "Frei Bargeld", "무료 캐시", "フリー・キャッシュ", "免费现金", RevesreTxt("عملات مجانية") };
 
 
@@ -100,7 +100,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 	/// Prev and -1 after Next. For example, moving Next from 4 to 5 gives 5 + (-1) = 4, which is
 	/// the train that has to return to its own position.
 	/// </summary>
-	private int multiplyVal = 1;
+	private int leavingTrainOffset = 1;
 	private eMENU_STATE _state = eMENU_STATE.TrainSelection;
 	public GameObject _fconnect_btn;
 	public GameObject prev_btn;
@@ -214,16 +214,16 @@ public class TrainSelectionHandler : MonoBehaviour {
 		_Shoppage.gameObject.SetActive (Shoppage);
 	}
 
-	public static string RevesreTxt(string aa)
+	public static string RevesreTxt(string text)
 	{
-		return ArabicFixer.Fix(aa);
+		return ArabicFixer.Fix(text);
 	}
 
 	public void SetFreeCashProperties()
 	{
 		// The key only needs to exist; its stored value is never read here.
 		if (PlayerPrefs.HasKey ("IsGameInstalling")) {
-			FreeCashText.text = claimmm [languageSetup.CurrentlangIndex];
+			FreeCashText.text = claimTexts [languageSetup.CurrentlangIndex];
 		}
 		if (PlayerPrefs.HasKey ("FreeCashAddedTime")) {
 			// Free cash can be claimed once every 24 hours. For example, a claim at 10:00 hides
@@ -660,15 +660,15 @@ public class TrainSelectionHandler : MonoBehaviour {
 		_CenterRotatingBase.GetComponent<CenterBaseRotation>().enabled = false;
 		// Rotation of the base is turned off so that iTween can rotate it to the outgoing train's
 		// angle without a conflict.
-		iTween.RotateTo(_CenterRotatingBase.gameObject,iTween.Hash("y",_selectionTrainScrs[GlobalVariables.i_CurrentTrainSelected + multiplyVal].mf_AngleForTrain ,"time", 1f , "easetype" , iTween.EaseType.linear , "islocal" , true ));
+		iTween.RotateTo(_CenterRotatingBase.gameObject,iTween.Hash("y",_selectionTrainScrs[GlobalVariables.i_CurrentTrainSelected + leavingTrainOffset].mf_AngleForTrain ,"time", 1f , "easetype" , iTween.EaseType.linear , "islocal" , true ));
 		Invoke ("MoveTrainToItsPosition" , 1f);
 	}
 
 	void MoveTrainToItsPosition()
 	{
-		_selectionTrainScrs[GlobalVariables.i_CurrentTrainSelected + multiplyVal].setParent(null);
-		GameObject gObject = _selectionTrainScrs[GlobalVariables.i_CurrentTrainSelected + multiplyVal].gameObject;
-		iTween.MoveTo(gObject,iTween.Hash("position", _selectionTrainScrs[GlobalVariables.i_CurrentTrainSelected + multiplyVal]._startPos ,"time",3f,"delay",0.25f,"easetype",iTween.EaseType.easeInOutQuad ));
+		_selectionTrainScrs[GlobalVariables.i_CurrentTrainSelected + leavingTrainOffset].setParent(null);
+		GameObject gObject = _selectionTrainScrs[GlobalVariables.i_CurrentTrainSelected + leavingTrainOffset].gameObject;
+		iTween.MoveTo(gObject,iTween.Hash("position", _selectionTrainScrs[GlobalVariables.i_CurrentTrainSelected + leavingTrainOffset]._startPos ,"time",3f,"delay",0.25f,"easetype",iTween.EaseType.easeInOutQuad ));
 
 		// Slightly longer than the 3.25 s move-back, so that the next train enters after the
 		// previous one has settled.
@@ -687,7 +687,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 			GlobalVariables.i_CurrentTrainSelected = 0;
 			return;
 		}
-		multiplyVal = 1;
+		leavingTrainOffset = 1;
 		OnButtonClickForTrainChange();
 		trainSelectionUIVisibility(false);
 		Invoke("SetButtonvisibilityInStart",0);
@@ -703,7 +703,7 @@ public class TrainSelectionHandler : MonoBehaviour {
 			GlobalVariables.i_CurrentTrainSelected = GlobalVariables.iTotalTrainsAvalaiable - 1;
 			return;
 		}
-		multiplyVal = -1;
+		leavingTrainOffset = -1;
 		trainSelectionUIVisibility(false);
 		Invoke("SetButtonvisibilityInStart",0);
 		OnButtonClickForTrainChange();
@@ -829,22 +829,22 @@ public class TrainSelectionHandler : MonoBehaviour {
 			PlayerPrefs.SetString (GlobalVariables.sTrainsUnlockedString, "1000000000");
 		}
 
-		bool change = false;
+		bool isUnlocked = false;
 		string trainsUnlockedString = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString);
 
 		if (trainsUnlockedString.Substring (trainID - 1, 1) == "1") {
-			change = true;
+			isUnlocked = true;
 		}
 
-		if (change || PlayerPrefs.GetInt (GlobalVariables.TrainUnlockSystem [trainID - 1]) == 1) {
-			change = true;
+		if (isUnlocked || PlayerPrefs.GetInt (GlobalVariables.TrainUnlockSystem [trainID - 1]) == 1) {
+			isUnlocked = true;
 		}
 		else
 		{
-			change = false;
+			isUnlocked = false;
 		}
 		
-		return change;
+		return isUnlocked;
 	}
 
 	public void OnUnlockTrain(int trainID)
