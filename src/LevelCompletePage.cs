@@ -14,7 +14,7 @@ public class LevelCompletePage : MonoBehaviour
 	public GameObject XButton;
 	public Text TotalCoins;
 	int count;
-	bool RateOrShareIsTHere;
+	bool RateOrShareIsThere;
 
 	void Start ()
 	{
@@ -52,7 +52,7 @@ public class LevelCompletePage : MonoBehaviour
 		SoundController.Instance._BGSource.Stop ();
 		SoundController.Instance._BlastSound.Stop ();
 		SoundController.Instance._Explosion.Stop ();
-		acchivementUmlocking ();
+		achievementUnlocking ();
 		SetLevelSeqence ();
 		// Each completion adds 1000 to the stored leaderboard total and posts the whole total, so
 		// after three levels the posted score is 3000.
@@ -116,7 +116,7 @@ public class LevelCompletePage : MonoBehaviour
 		Debug.Log ("Level Seq :: " + PlayerPrefs.GetInt (GlobalVariables.LevelSequence));
 	}
 
-	void acchivementUmlocking ()
+	void achievementUnlocking ()
 	{
 		PlayerPrefs.SetInt (GlobalVariables.LevelIncrement, PlayerPrefs.GetInt (GlobalVariables.LevelIncrement) + 1);
 
@@ -178,7 +178,7 @@ public class LevelCompletePage : MonoBehaviour
 				if (!AdsManager.Instance.IsRated) {
 					Debug.Log ("Rate Popup Open");
 					RatePage.Instance.Open ();
-					RateOrShareIsTHere = true;
+					RateOrShareIsThere = true;
 				}
 			}
 		}
@@ -186,10 +186,10 @@ public class LevelCompletePage : MonoBehaviour
 		foreach (int item in AdsManager.Instance.shareLevels) {
 			if (item == count) {
 				SharePage.Instance.Open ();
-				RateOrShareIsTHere = true;
+				RateOrShareIsThere = true;
 			}
 		}
-		if (!RateOrShareIsTHere) {
+		if (!RateOrShareIsThere) {
 			OpenNextLevel ();
 		}
 	}
